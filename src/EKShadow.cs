@@ -55,7 +55,7 @@ public class EKShadow : MonoBehaviour
             foreach (EKShadow child in group)
             {
                 if (child != this)
-                    child.isGrouped = true;
+                    child.IsGrouped = true;
             }
         }
 

@@ -52,6 +52,6 @@ public class FECredits : MonoBehaviour
 
 	public void OnHelp()
 	{
-		Renrivan.SingletonScene<EKHelpShift>.Instance.DoFeedback();
+		UtilsMonoSceneSingleton<EKHelpShift>.Instance.DoFeedback();
 	}
 }

@@ -25,7 +25,7 @@ public class UtilsRollingAverage {
             for (int i = 0 ; i < samples.Length ; ++i) {
                 samples[i] = v;
             }
-            total = v * samples.Length;
+            total = v * (samples.Length - ignoreLast);
         }
         public float Average {get{return total / (samples.Length - ignoreLast);}}
 
@@ -77,7 +77,7 @@ public class UtilsRollingAverage {
             for (int i = 0 ; i < samples.Length ; ++i) {
                 samples[i] = v;
             }
-            total = v * samples.Length;
+            total = v * (samples.Length - ignoreLast);
         }
         public Vector3 Average {get{return total / (samples.Length - ignoreLast);}}
         

@@ -1,0 +1,6 @@
+[System.Serializable]
+public class Currency
+{
+    public int Received;
+    public int Spent;
+}

@@ -1,0 +1,6 @@
+public enum EKBackgroundBarState
+{
+    none,
+    top,
+    bottom
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class EKBike : MonoBehaviour
+{
+    public float autoInput;
+    public bool autoInputEnabled;
+}

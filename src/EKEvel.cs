@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class EKEvel : MonoBehaviour
+{
+    public EKMan Man;
+    public EKBike Bike;
+}

@@ -1,0 +1,5 @@
+[System.Serializable]
+public class EKHelmetDef
+{
+    public bool owned;
+}

@@ -1,0 +1,5 @@
+[System.Serializable]
+public class EKProfileStat
+{
+    public float CurValue;
+}

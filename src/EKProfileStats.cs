@@ -1,0 +1,6 @@
+public enum EKProfileStats
+{
+    Strength,
+    Carisma,
+    Agility
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class FEInfoBar : MonoBehaviour
+{
+    public static int level;
+
+    public static int GetLevel()
+    {
+        return level;
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class JumpObstacles : MonoBehaviour
+{
+    public enum JumpObstacleType
+    {
+        cars,
+        buses,
+        trucks
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class LevelLoopTheLoopTrigger : MonoBehaviour
+{
+    public static int LoopTheLoopsCompleted;
+}

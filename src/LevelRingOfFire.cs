@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class LevelRingOfFire : MonoBehaviour
+{
+    public static int RingsOfFireJumpedThrough, RingsOfFireKnockedOver;
+}

@@ -1,0 +1,8 @@
+public class TDBitmap
+{
+    public enum TransformModes
+    {
+        D0,
+        D1_FlippedVertical
+    }
+}

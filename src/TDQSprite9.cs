@@ -1,0 +1,4 @@
+public class TDQSprite9 : TDQuad
+{
+    public TDBitmap.TransformModes TransformMode;
+}

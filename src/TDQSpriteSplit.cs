@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class TDQSpriteSplit : MonoBehaviour
+{
+    public Sprite Sprite;
+}
