@@ -18,7 +18,7 @@ public static class UtilsHistory
         IsInputDisabled = true;
         UtilsScene scene = UtilsScene.GetLoadedScene(name);
         scenes.Add(scene);
-        scene.gameObject.SendMessage("OnPreEnter", userData, SendMessageOptions.DontRequireReceiver);
+        scene.OnPreEnter();
         scene.gameObject.SendMessage("OnEnter", userData, SendMessageOptions.DontRequireReceiver);
         IsInputDisabled = false;
     }

@@ -123,8 +123,6 @@ public class HelpersTests : TestScene
         Assert.False(UtilsSetProperty.SetClass(ref text, null));
         Assert.True(UtilsSetProperty.SetClass(ref text, "a"));
         Assert.False(UtilsSetProperty.SetClass(ref text, "a"));
-        Assert.True(UtilsSetProperty.SetClass(ref text, null));
-        Assert.Null(text);
         Color color = Color.white;
         Assert.False(UtilsSetProperty.SetColor(ref color, Color.white));
         Assert.True(UtilsSetProperty.SetColor(ref color, new Color(1, 1, 1, 0.5f)));

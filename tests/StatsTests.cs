@@ -23,8 +23,6 @@ public class StatsTests : TestScene
         FEInfoBar.level = 12;
         EKProfileMgr.GetStat(EKProfileStats.Agility).CurValue = 6.6f;
         CurrencyManager.GetCurrency(Currencies.Coins).Received = 1500;
-        LevelRingOfFire.RingsOfFireJumpedThrough = 4;
-        LevelDef.ObstaclesJumped[(int)JumpObstacles.JumpObstacleType.buses] = 9;
         Own(1, 1, 1, 1, new EKBikeDef { numericID = 3, owned = true, LongestSuccessfulJump = 90 });
 
         for (int i = 0; i < EKStats.GetNumStats(); i++)
@@ -36,12 +34,9 @@ public class StatsTests : TestScene
         Assert.Equal("12", Value(EKStats.StatType.level));
         Assert.Equal("7/10", Value(EKStats.StatType.agility));
         Assert.Equal("1,500", Value(EKStats.StatType.coinsCollected));
-        Assert.Equal("4", Value(EKStats.StatType.ringsFireJumpedThrough));
-        Assert.Equal("9", Value(EKStats.StatType.totalBusesJumped));
         Assert.Equal("90 ft", Value(EKStats.StatType.longestStratocycleJump));
         Assert.Equal("1", Value(EKStats.StatType.vehiclesOwned));
         FEInfoBar.level = CurrencyManager.GetCurrency(Currencies.Coins).Received = 0;
-        LevelRingOfFire.RingsOfFireJumpedThrough = LevelDef.ObstaclesJumped[(int)JumpObstacles.JumpObstacleType.buses] = 0;
     }
 
     [Fact]

@@ -52,5 +52,9 @@ public abstract class TestScene : IDisposable
         LevelMgr.CurrentLevelSetup = null;
         EKGame.Evel = null;
         EKGame.LevelCamera = null;
+        EKBikeMgr.SelectedBikeID = 0;
+        EKBackground.CurrentState = EKBackgroundBarState.none;
+        FEDebugGUI.visible = UtilsVideo.viewShown = false;
+        UtilsVideo.recording = true;
     }
 }

@@ -120,9 +120,10 @@ namespace UnityEngine
 
         bool Deliver(string method, object value, bool down)
         {
+            if (!activeInHierarchy) return false;
             bool any = false;
             foreach (var c in comps.ToArray()) if (c is MonoBehaviour && !c.dead) any |= c.Msg(method, value);
-            if (down) foreach (var k in transform.kids.ToArray()) if (k.go.activeSelf) any |= k.go.Deliver(method, value, down);
+            if (down) foreach (var k in transform.kids.ToArray()) any |= k.go.Deliver(method, value, down);
             return any;
         }
     }
