@@ -11,7 +11,6 @@ namespace UnityEngine
         {
             Time.deltaTime = deltaTime * Time.timeScale;
             Time.realtimeSinceStartup += deltaTime;
-            Time.time += Time.deltaTime;
             var list = new List<Component>();
             foreach (var g in scene.ToArray())
                 foreach (var c in g.comps)
@@ -36,7 +35,7 @@ namespace UnityEngine
             scene.Clear();
             Input.held.Clear();
             Time.timeScale = 1;
-            Time.deltaTime = Time.time = Time.realtimeSinceStartup = 0;
+            Time.deltaTime = Time.realtimeSinceStartup = 0;
             PlayerPrefs.DeleteAll();
             Application.loadedLevelName = null;
             Application.targetFrameRate = -1;

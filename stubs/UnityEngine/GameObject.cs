@@ -41,8 +41,6 @@ namespace UnityEngine
             return default;
         }
 
-        public T[] GetComponents<T>() => comps.OfType<T>().ToArray();
-
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
             var list = new List<T>();

@@ -62,11 +62,5 @@ namespace UnityEngine
         float Row(int r, Vector3 p) => this[r, 0] * p.x + this[r, 1] * p.y + this[r, 2] * p.z + this[r, 3];
 
         public Vector3 MultiplyPoint3x4(Vector3 p) => new Vector3(Row(0, p), Row(1, p), Row(2, p));
-
-        public Vector3 MultiplyPoint(Vector3 p)
-        {
-            float w = Row(3, p);
-            return w != 0 && w != 1 ? MultiplyPoint3x4(p) / w : MultiplyPoint3x4(p);
-        }
     }
 }

@@ -13,6 +13,5 @@ namespace UnityEngine
         public static void SetFloat(string key, float value) => prefs[key] = value;
         public static bool HasKey(string key) => prefs.ContainsKey(key);
         public static void DeleteAll() => prefs.Clear();
-        public static void Save() { }
     }
 }

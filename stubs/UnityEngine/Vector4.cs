@@ -9,8 +9,6 @@ namespace UnityEngine
 
         public Vector4(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
 
-        public static Vector4 zero => new Vector4(0, 0, 0, 0);
-
         public override string ToString() => Invariant($"({x:F2}, {y:F2}, {z:F2}, {w:F2})");
     }
 }
