@@ -11,37 +11,33 @@ public class BindItem
 
     public string name;
     Object target;
-    string member;
+    FieldInfo fieldInfo;
+    PropertyInfo propertyInfo;
 
     public BindItem(string name, Object target, string member)
     {
         this.name = name;
         this.target = target;
-        this.member = member;
+        fieldInfo = target.GetType().GetField(member, flags);
+        if (fieldInfo == null)
+        {
+            propertyInfo = target.GetType().GetProperty(member, flags);
+        }
         items.Add(this);
     }
 
     public float Value
     {
-        get
-        {
-            FieldInfo info = target.GetType().GetField(member, flags);
-            if (info != null)
-            {
-                return (float)info.GetValue(target);
-            }
-            return (float)target.GetType().GetProperty(member, flags).GetValue(target, null);
-        }
+        get { return (float)(fieldInfo != null ? fieldInfo.GetValue(target) : propertyInfo.GetValue(target, null)); }
         set
         {
-            FieldInfo info = target.GetType().GetField(member, flags);
-            if (info != null)
+            if (fieldInfo != null)
             {
-                info.SetValue(target, value);
+                fieldInfo.SetValue(target, value);
             }
             else
             {
-                target.GetType().GetProperty(member, flags).SetValue(target, value, null);
+                propertyInfo.SetValue(target, value, null);
             }
         }
     }
