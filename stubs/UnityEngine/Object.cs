@@ -22,9 +22,7 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original)
         {
-            if (original is Component c) return ((GameObject)Instantiate(c.go)).comps[c.go.comps.IndexOf(c)];
-            if (original is not GameObject g) return original.Copy();
-            var clone = g.Clone(null);
+            var clone = ((GameObject)original).Clone(null);
             if (clone.activeSelf) clone.Activate(true);
             return clone;
         }
