@@ -41,10 +41,10 @@ public class EKSlideSuspension : MonoBehaviour
             float normDelta = dist / normDist;
 
             // Below 80% of rest length the sound fires; intensity is 0.5 at 0.8 and 1 at 0.4 and
-            // reaches 1.5 at 0.2.
+            // reaches 1.25 at 0.2.
             if (normDelta < 0.8f)
             {
-                Fabric.EventManager.Instance.SetParameter("FrontSuspension", "Intensity", 1.0f - (normDelta - 0.2f) * 2.5f, this.gameObject);
+                Fabric.EventManager.Instance.SetParameter("FrontSuspension", "Intensity", 1.0f - (normDelta - 0.4f) * 1.25f, this.gameObject);
                 Fabric.EventManager.Instance.PostEvent("FrontSuspension", Fabric.EventAction.PlaySound, null, this.gameObject);
             }
         }

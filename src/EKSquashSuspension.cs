@@ -41,7 +41,7 @@ public class EKSquashSuspension : MonoBehaviour {
             // Below 80% of rest length the rear sound fires; intensity is 0.5 at 0.8 and 1 at 0.4.
             if (nDist < 0.8f)
             {
-                Fabric.EventManager.Instance.SetParameter("RearSuspension", "Intensity", 1.0f - (nDist - 0.2f) * 2.5f, this.gameObject);
+                Fabric.EventManager.Instance.SetParameter("RearSuspension", "Intensity", 1.0f - (nDist - 0.4f) * 1.25f, this.gameObject);
                 Fabric.EventManager.Instance.PostEvent("RearSuspension", Fabric.EventAction.PlaySound, null, this.gameObject);
             }
         }  

@@ -194,12 +194,12 @@ public class LevelObjectsTests : TestScene
         rs.follow.position = new Vector3(0.6f, 1.2f);
         ss.follow.position = new Vector3(5, 1.3f);
         Frames(1);
-        // rear: (-0.6,0.8) is 1 of rest 2 = 0.5: 1 - (0.5 - 0.2) x 2.5 = 0.25
+        // rear: (-0.6,0.8) is 1 of rest 2 = 0.5: 1 - (0.5 - 0.4) x 1.25 = 0.875
         V(0.6f, 1.2f, r.transform.position); V(-0.6f, 0.8f, r.transform.up); V(1, 0.5f, r.transform.localScale);
-        N(0.25, ev.parameters["RearSuspension/Intensity"]);
-        // front: local y 0.3 is 0.2 from the rest point 0.5 up = 0.4: 1 - 0.2 x 2.5 = 0.5
+        N(0.875, ev.parameters["RearSuspension/Intensity"]);
+        // front: local y 0.3 is 0.2 from the rest point 0.5 up = 0.4: 1
         V(1, 1.3f, p.transform.position);
-        N(0.5, ev.parameters["FrontSuspension/Intensity"]);
+        N(1, ev.parameters["FrontSuspension/Intensity"]);
         Assert.Equal(new[] { "RearSuspension", "FrontSuspension" }, ev.playing);
     }
 
