@@ -111,11 +111,11 @@ public class LevelObjectsTests : TestScene
         sh.speeds = new[] { 2f, 2f };
         sh.turnDistance = 2;
         lv.SetActive(true);
-        // 1 a frame: 8.5 -> scale (10 - 8.5) / 2, 9.5, 10.5 turns with scale 0 (not -0.25), back to 9.5; b mirrors at 0
-        float[] x = { 8.5f, 9.5f, 10.5f, 9.5f }, sc = { 0.75f, 0.25f, 0, 0.25f };
+        // 1 a frame: 8.5 -> scale (10 - 8.5) / 2, 9.5, 10.5 turns at 10 with scale 0 (not -0.25), a short frame back to 9.8; b mirrors at 0
+        float[] x = { 8.5f, 9.5f, 10, 9.8f }, sc = { 0.75f, 0.25f, 0, 0.1f };
         for (int i = 0; i < 4; i++)
         {
-            Frames(1, 0.5f);
+            Frames(1, i < 3 ? 0.5f : 0.1f);
             N(x[i], a.transform.localPosition.x); N(sc[i], a.transform.localScale.x);
             N(10 - x[i], b.transform.localPosition.x); N(sc[i], b.transform.localScale.y);
         }

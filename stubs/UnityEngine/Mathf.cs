@@ -9,6 +9,7 @@ namespace UnityEngine
 
         public static float Abs(float f) => Math.Abs(f);
         public static float Max(float a, float b) => Math.Max(a, b);
+        public static float Clamp(float f, float min, float max) => Math.Clamp(f, min, max);
         public static float Clamp01(float f) => Math.Clamp(f, 0, 1);
         public static int RoundToInt(float f) => (int)Math.Round(f);
         public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
