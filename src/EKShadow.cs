@@ -208,10 +208,10 @@ public class EKShadow : MonoBehaviour
     Bounds GetBound()
     {
         Bounds b;
-        // An explicit radius wins over renderer and collider bounds.
+        // An explicit radius wins over renderer and collider bounds; the size is its diameter.
         if (radius > 0)
         {
-            b = new Bounds(transform.position, new Vector3(radius, radius, radius));
+            b = new Bounds(transform.position, new Vector3(radius, radius, radius) * 2);
         }
         else if (shadowRenderer != null)
             b = shadowRenderer.bounds;

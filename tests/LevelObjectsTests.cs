@@ -49,8 +49,8 @@ public class LevelObjectsTests : TestScene
         Frames(1);
         Assert.Equal(2, Shadows.childCount);
         V(3, 1, Shadows.GetChild(0).localScale);
-        // radius 0.5 as the bound's size: width 0.5, bottom 0.5 - 0.25 = 0.25 -> y 0.75
-        V(0.5f, 0.75f, Shadows.GetChild(1).localScale);
+        // radius 0.5: width 1, bottom 0.5 - 0.5 = 0 -> y 1
+        V(1, 1, Shadows.GetChild(1).localScale);
     }
 
     [Fact]
