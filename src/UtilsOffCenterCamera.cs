@@ -78,8 +78,8 @@ public class UtilsOffCenterCamera : MonoBehaviour {
 
     void LateUpdate () {
         targetDist = targetPlaneZ - transform.position.z;
-        // A target plane behind the camera falls back to one unit.
-        if (targetDist < 0) {
+        // A target plane at or behind the camera falls back to one unit.
+        if (targetDist <= 0) {
             targetDist = 1;
         }
         Vector3 pos = GetPos(this.transform, localOffset, worldPosition, worldToLocalRatio);
