@@ -98,7 +98,10 @@ public class UtilsScene : MonoBehaviour {
     void OnDestroy() {
         // Removal uses the current name, so it must match the name at Awake.
         string nameupper = name.ToUpper();
-        loadedScenes.Remove(nameupper);
+        // A duplicate that failed to register leaves the original's entry in place.
+        if (loadedScenes.ContainsKey(nameupper) && loadedScenes[nameupper] == this) {
+            loadedScenes.Remove(nameupper);
+        }
         UtilsLoadScene.Remove(nameupper);
     }
 
