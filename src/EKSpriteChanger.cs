@@ -38,6 +38,7 @@ public class EKSpriteChanger : MonoBehaviour
         {
             // Looked up again in case Change runs before Awake.
             srenderer = GetComponent<SpriteRenderer>();
+            qSpriteSplit = GetComponent<TDQSpriteSplit>();
         }
 
         if (srenderer != null)
