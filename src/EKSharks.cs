@@ -76,7 +76,7 @@ public class EKSharks : MonoBehaviour {
 
             // Overshooting the edge within one frame would make the scale negative.
             if (scale < 0f) scale = 0f;
-            // The turn starts from the edge itself, so a long frame cannot leave it past the edge.
+            // The turn starts from the edge itself, so a long frame cannot leave the shark past it.
             pos.x = Mathf.Clamp(pos.x, 0f, maxX);
 
             sharks[i].localPosition = pos;
